@@ -1638,7 +1638,7 @@ public class GUIscript2 : MonoBehaviour {
 		}
 	}
 	
-	public void Healthbar (int hitMazeNumber) {
+	public void Healthbar (float hitMazeNumber) {
 		if (whatLevelIsLoaded != "menu") {
 			if (hitMazeNumber == 0) {
 				healthbar.sprite = healthbar_0hit;

@@ -87,7 +87,7 @@ public class ShootEnemy : MonoBehaviour
 			if (touch.phase == TouchPhase.Began) {
 				Ray ray = Camera.main.ScreenPointToRay (new Vector3(touch.position.x, touch.position.y, 0f));
 				RaycastHit hit;
-				if (Physics.Raycast (ray, out hit, mylayermask)) {
+				if (Physics.Raycast (ray, out hit, Mathf.Infinity, mylayermask)) {
 
 				//SELECTING GAMEOBJECT TO PLAY WITH
 				if (_EnemySightScript.isMazeVisible && Time.timeScale == 1f) {

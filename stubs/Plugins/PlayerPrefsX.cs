@@ -1,0 +1,38 @@
+// Stands in for the PlayerPrefsX array helper: a string array kept in one PlayerPrefs string, in our own format.
+using System.Collections.Generic;
+using System.Text;
+using UnityEngine;
+
+public class PlayerPrefsX
+{
+	// Each name is written as its length, a colon and the name itself, so any text fits.
+	public static bool SetStringArray (string key, string[] stringArray) {
+		StringBuilder value = new StringBuilder ();
+		foreach (string name in stringArray) {
+			string text = name ?? "";
+			value.Append (text.Length).Append (':').Append (text);
+		}
+		PlayerPrefs.SetString (key, value.ToString ());
+		return true;
+	}
+
+	// A missing key or a value not in this format gives an empty array.
+	public static string[] GetStringArray (string key) {
+		List<string> names = new List<string> ();
+		if (!PlayerPrefs.HasKey (key)) {
+			return names.ToArray ();
+		}
+		string value = PlayerPrefs.GetString (key);
+		int i = 0;
+		while (i < value.Length) {
+			int colon = value.IndexOf (':', i);
+			int length;
+			if (colon < 0 || !int.TryParse (value.Substring (i, colon - i), out length) || length < 0 || colon + 1 + length > value.Length) {
+				return new string[0];
+			}
+			names.Add (value.Substring (colon + 1, length));
+			i = colon + 1 + length;
+		}
+		return names.ToArray ();
+	}
+}
