@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -29,10 +28,10 @@ public static class Story {
 		// Only the enemy's own type of health bar is set; the others stay empty, as in the scene.
 		foreach (string type in new [] { "EnemySight", "animEnemy" }) {
 			foreach (string bar in new [] { "tulsgorn", "arkhan", "pirateboss", "pirate", "boss" }) {
-				LeaveEmpty (type + "._GUI_healthbar_" + bar);
+				Scenes.LeaveEmpty (type + "._GUI_healthbar_" + bar);
 			}
 		}
-		LeaveEmpty ("animEnemy.rb", "animEnemy.projectileBoss", "animEnemy.shotPosBoss", "animEnemy.projectileTargetBoss",
+		Scenes.LeaveEmpty ("animEnemy.rb", "animEnemy.projectileBoss", "animEnemy.shotPosBoss", "animEnemy.projectileTargetBoss",
 			"tutorial_trigger_gold_hidden._EnemySightArkhan", "EnemySight.character");
 
 		// What a shot shows, shared by every enemy's ShootEnemy
@@ -543,9 +542,4 @@ public static class Story {
 		o.GetType ().GetField (field).SetValue (o, value);
 	}
 
-	/// <summary>Fields (type.field) that stay empty; Scenes keeps that list to itself.</summary>
-	static void LeaveEmpty (params string[] fields) {
-		FieldInfo f = typeof (Scenes).GetField ("leaveEmpty", BindingFlags.NonPublic | BindingFlags.Static);
-		((HashSet<string>)f.GetValue (null)).UnionWith (fields);
-	}
 }
