@@ -35,10 +35,24 @@ namespace UnityEngine.Advertisements
 			return isInitialized;
 		}
 
+		// The ad plays over the game: its result comes when it closes, in the next frame.
 		public static void Show (string zoneId, ShowOptions options) {
 			Console.WriteLine ("[ads] show " + zoneId + ": " + nextResult);
-			if (options != null && options.resultCallback != null) {
-				options.resultCallback (nextResult);
+			AdScreen screen = new GameObject ("UnityAdsScreen").AddComponent<AdScreen> ();
+			screen.result = nextResult;
+			screen.callback = options == null ? null : options.resultCallback;
+		}
+
+		class AdScreen : MonoBehaviour
+		{
+			public ShowResult result;
+			public Action<ShowResult> callback;
+
+			void Update () {
+				Destroy (gameObject);
+				if (callback != null) {
+					callback (result);
+				}
 			}
 		}
 	}
