@@ -106,7 +106,7 @@ public class LevelTests : GameTest {
 		Run ("click GUIscript2 Give10ForLike", "wait 2.1", "click GUIscript2 Give10ForLike", "wait 2.1");
 		Assert.Equal (10, Gold);
 		Assert.Equal ("10", Get<Text> ("DisplayCounter").text);
-		Assert.Single (Lines.Split ('\n').Where (l => l.Contains ("facebook")));
+		Assert.Single (Lines.Split ('\n'), l => l.Contains ("facebook"));
 		Assert.True (Host.Find ("fb_icon") == null);
 	}
 
