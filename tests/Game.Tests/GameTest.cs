@@ -59,6 +59,14 @@ public abstract class GameTest : IDisposable {
 		return Find (name).activeInHierarchy;
 	}
 
+	/// <summary>The name of the sprite an Image shows, null for none.</summary>
+	protected static string Sprite (string name) {
+		Sprite sprite = Get<UnityEngine.UI.Image> (name).sprite;
+		return sprite == null ? null : sprite.name;
+	}
+
+	protected static int Gold { get { return PlayerPrefs.GetInt ("SaveTotalScore"); } }
+
 	protected string Lines { get { return Out.ToString (); } }
 
 	public void Dispose () {

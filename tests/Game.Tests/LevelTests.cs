@@ -46,13 +46,6 @@ public class LevelTests : GameTest {
 
 	static int Lives { get { return PlayerPrefs.GetInt ("LivesNumber"); } }
 
-	static int Gold { get { return PlayerPrefs.GetInt ("SaveTotalScore"); } }
-
-	static string Sprite (string name) {
-		Sprite s = Get<Image> (name).sprite;
-		return s == null ? null : s.name;
-	}
-
 	static bool Playing (string name, string clip) {
 		return Get<Animation> (name).IsPlaying (clip);
 	}

@@ -12,13 +12,6 @@ using Xunit;
 /// </summary>
 public class MenuTests : GameTest {
 
-	static int Gold { get { return PlayerPrefs.GetInt ("SaveTotalScore"); } }
-
-	static string Sprite (string name) {
-		Sprite sprite = Get<Image> (name).sprite;
-		return sprite == null ? "none" : sprite.name;
-	}
-
 	static void Ads (ShowResult result) {
 		Advertisement.isInitialized = true;
 		Advertisement.nextResult = result;
@@ -106,7 +99,7 @@ public class MenuTests : GameTest {
 		Run ("click Button_Play", "click Button_Weapon_Buy");
 		Assert.True (Active ("PopupMenu_LevelChoose"));
 		Assert.Equal ("ChooseLevel_Red", Sprite ("ChooseLevel_Gray_2"));
-		Assert.Equal ("none", Sprite ("ChooseLevel_Gray_3"));
+		Assert.Null (Sprite ("ChooseLevel_Gray_3"));
 		Run ("click GUIscript2 Loadtestlevel 4", "wait 1");
 		Assert.Equal ("menu", Application.loadedLevelName);
 		Assert.False (Active ("LoadingScreen"));

@@ -461,11 +461,6 @@ public class StoryTests : GameTest {
 		return FormattableString.Invariant ($"wait {seconds}");
 	}
 
-	static string Sprite (string image) {
-		Sprite sprite = Get<Image> (image).sprite;
-		return sprite == null ? null : sprite.name;
-	}
-
 	static float CameraY () {
 		return Find ("Main Camera").transform.position.y;
 	}
