@@ -408,11 +408,14 @@ public static class Scenes {
 		Make ("musicSwitcher").AddComponent<AudioSource> ().gameObject.AddComponent<musicSwitcher> ();
 		Services ();
 
-		// The radar sweeping over enemies, and its blip prefab kept out of the way
+		// The radar sweeping over enemies, and its blip prefab kept out of the way: each blip
+		// fades out within a sweep of the line (2 s)
 		GameObject radar = Make ("Radar2D", hud);
 		radar.AddComponent<Radar2D> ().Player = player.transform;
 		Make ("RotatingLine", radar);
-		Make ("Bleep", 0, -10000, 0);
+		GameObject bleep = Make ("Bleep", 0, -10000, 0);
+		bleep.AddComponent<Image> ();
+		bleep.AddComponent<FadeOut> ();
 
 		// Pickups and the start line, at negative x, 60 apart
 		GameObject start = Make ("timer", -60, 0, 0);

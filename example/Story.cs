@@ -131,7 +131,8 @@ public static class Story {
 		Trigger ("trigger_tutorial_ATTACK2", 2).AddComponent<tutorial_trigger_ATTACK2> ();
 		Trigger ("enemy_zoom_cam", 2).AddComponent<enemyCameraZoom> ();
 
-		// The one-shot target: it falls (animEnemy's FallAnimation) and never fights
+		// The one-shot target: a tap shows the muzzle flash and impact; its fall (animEnemy's
+		// FallAnimation) is empty, so it stays standing, and it never fights
 		GameObject target = Make ("enemy_1shot", X ());
 		target.AddComponent<SphereCollider> ().radius = 1;
 		EnemyClips (target);
@@ -296,6 +297,12 @@ public static class Story {
 		fadeIn.AddComponent<FadeOut> ().endAlpha = 0;
 		Make ("BloomObject").AddComponent<BloomObject> ();
 
+		// Level 4's boss cutscene: trigger_BossCutscene's terrain change acts in scene 5 only
+		if (level == 4) {
+			Trigger ("trigger_BossCutscene", 2).AddComponent<trigger_BossCutscene> ().monsterRoar = Scenes.Asset<AudioClip> ("monsterRoar");
+			Make ("bossObj", null, false);
+			Make ("bossSpeech", canvas, false);
+		}
 		if (level == 5) {
 			Ending (location, arthur);
 		}
@@ -310,11 +317,6 @@ public static class Story {
 		instMazeLvl5 inst = Make ("instMazeLvl5").AddComponent<instMazeLvl5> ();
 		inst.mazeToInst = player.transform;
 		inst.bossFightMus = bossFightMusic;
-
-		trigger_BossCutscene cutscene = Trigger ("trigger_BossCutscene", 2).AddComponent<trigger_BossCutscene> ();
-		cutscene.monsterRoar = Scenes.Asset<AudioClip> ("monsterRoar");
-		Make ("bossObj", null, false);
-		Make ("bossSpeech", canvas, false);
 
 		// The boss fires shells at the player; the obstacle 10 before it stops those shot from
 		// beyond it, and the player takes those shot from the other side

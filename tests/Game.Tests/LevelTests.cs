@@ -269,8 +269,9 @@ public class LevelTests : GameTest {
 
 	// ---- 10 Radar
 
+	/// <summary>Each blip fades out (FadeOut) within one sweep of the line.</summary>
 	[Fact]
-	public void TheRadarShowsEachEnemyOnceAsTheLinePassesIt () {
+	public void TheRadarShowsEachEnemyOnceAsTheLinePassesItAndTheBlipFades () {
 		Level ();
 		Run ("move TULSGORN 0 0 -240", "wait 2");
 		Transform[] blips = Engine.Objects.Where (o => o.name == "Bleep(Clone)").Select (o => o.transform).ToArray ();
@@ -278,6 +279,10 @@ public class LevelTests : GameTest {
 		Assert.True (blips.All (b => b.parent == Find ("Radar2D").transform));
 		Near (new Vector3 (1.45f, 0, 0), blips[0].localPosition);
 		Near (new Vector3 (0, -1.45f, 0), blips[1].localPosition);
+		Run ("wait 1");
+		float[] alphas = Engine.Objects.Where (o => o.name == "Bleep(Clone)").Select (o => o.GetComponent<Image> ().color.a).ToArray ();
+		Assert.Equal (0f, alphas[0]);
+		Assert.InRange (alphas[1], 0.1f, 0.9f);
 	}
 
 	// ---- 11 Map

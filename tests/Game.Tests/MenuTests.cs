@@ -151,23 +151,20 @@ public class MenuTests : GameTest {
 
 	// ---- 12 Settings
 
+	/// <summary>Each row starts from another setting chosen before.</summary>
 	[Theory]
-	[InlineData ("Fastest", 0, false, 25)]
-	[InlineData ("Good", 3, true, 40)]
-	[InlineData ("Beautiful", 5, true, 100)]
-	public void QualityIsSavedHighlightedAndAppliedInTheLevel (string quality, int level, bool trees, float basemap) {
+	[InlineData ("Good", "Fastest", 0, false, 25)]
+	[InlineData ("Fastest", "Good", 3, true, 40)]
+	[InlineData ("Fastest", "Beautiful", 5, true, 100)]
+	public void QualityIsSavedHighlightedAndAppliedInTheLevel (string before, string quality, int level, bool trees, float basemap) {
 		Start ();
-		Run ("click Button_Settings", "click GUIscript2 Settings_" + quality);
+		Run ("click Button_Settings", "click GUIscript2 Settings_" + before, "click GUIscript2 Settings_" + quality);
 		Assert.Equal (level, QualitySettings.GetQualityLevel ());
 		Assert.Equal (new [] { "Quality_" + quality }, new [] { "Quality_Fastest", "Quality_Good", "Quality_Beautiful" }.Where (PlayerPrefs.HasKey));
 		Assert.Equal ("button_weapon_selection_red", Sprite ("button_settings_" + quality.ToLower ()));
 		Run ("click GUIscript2 Loadtestlevel 2", "wait 1");
 		Terrain terrain = Get<Terrain> ("Terrain");
 		Assert.Equal (trees, terrain.drawTreesAndFoliage);
-		Assert.Equal (basemap, terrain.basemapDistance);
-		Run ("click GUIscript2 Change_BasemapQuality_BossCutscene");
-		Assert.Equal (150, terrain.basemapDistance);
-		Run ("click GUIscript2 Check_Terrain_Settings_Again");
 		Assert.Equal (basemap, terrain.basemapDistance);
 	}
 

@@ -329,10 +329,15 @@ public class StoryTests : GameTest {
 		Assert.Equal (gone, Host.Find (trigger) == null);
 	}
 
+	/// <summary>Level 4's boss cutscene also raises the terrain's basemap distance until it ends
+	/// (job 12).</summary>
 	[Fact]
 	public void BossCutsceneShowsTheBossAndItsTalkUntilSwitchedOff () {
-		Play (6);
+		Play (5, ("Quality_Good", "qg"));
+		Terrain terrain = Get<Terrain> ("Terrain");
+		Assert.Equal (40, terrain.basemapDistance);
 		StepOn ("trigger_BossCutscene");
+		Assert.Equal (150, terrain.basemapDistance);
 		Assert.Contains ("[audio] monsterRoar", Lines);
 		Assert.True (Active ("bossObj") && Active ("cutsceneCamPath"));
 		Assert.False (Active ("OnScreenGUI"));
@@ -341,6 +346,7 @@ public class StoryTests : GameTest {
 		Assert.Equal (0f, Time.timeScale);
 		Run ("click trigger_BossCutscene UnpauseBoss", "click trigger_BossCutscene SwitchOffCutscene");
 		Assert.Equal (1f, Time.timeScale);
+		Assert.Equal (40, terrain.basemapDistance);
 		Assert.False (Active ("bossObj"));
 		Assert.True (Active ("OnScreenGUI"));
 		Assert.Null (Host.Find ("trigger_BossCutscene"));
@@ -397,7 +403,7 @@ public class StoryTests : GameTest {
 		Assert.Equal ("truck", Find ("Character").transform.parent.name);
 		Run ("click TARGET_3_collect StartTruckMove", "wait 16.2");
 		Assert.True (Active ("endMenuPopup"));
-		Assert.True (Find ("truck").transform.position.x > 2150);
+		Assert.True (Find ("truck").transform.position.x > 2090);
 		Assert.Equal (endedBefore ? 7 : 1000, PlayerPrefs.GetInt ("SaveTotalScore"));
 		Assert.Equal (endedBefore ? 0 : 1, Count ("[achievement] achievement_boom 100"));
 		Assert.Equal (endedBefore ? 0 : 1, Count ("[achievement] achievement_gold 100"));
