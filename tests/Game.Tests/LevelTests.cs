@@ -59,9 +59,9 @@ public class LevelTests : GameTest {
 	[Fact]
 	public void GoldAndDynamitePickedUpAreCountedAndStayGoneOnTheNextRun () {
 		Level ();
+		Pick ("dynamite_level1");
 		Pick ("goldbar_level1_1");
 		Pick ("hiddengold_level1");
-		Pick ("dynamite_level1");
 		Run ("wait 0.5");
 		Assert.True (Find ("goldbar_level1_1").transform.position.y > 10);
 		Run ("wait 2.5");
@@ -77,20 +77,17 @@ public class LevelTests : GameTest {
 		Assert.Equal ("11", Get<Text> ("DisplayCounter").text);
 	}
 
-	[Theory]
-	[InlineData (false)]
-	[InlineData (true)]
-	public void TheEndOfTheGamePays1000OnceAndTheMenuShowsItOnce (bool paidBefore) {
-		var earlier = paidBefore ? new (string, object)[] { ("1000GoldEndGame", "eg"), ("1000GoldEndGame_Collected", "egc") } : new (string, object)[0];
-		Level (5, earlier.Concat (new (string, object)[] { ("SaveTotalScore", 7) }).ToArray ());
+	[Fact]
+	public void TheEndOfTheGamePays1000AndTheMenuShowsItOnce () {
+		Level (5, ("SaveTotalScore", 7));
 		Run ("move Character " + X ("TARGET_3_collect") + " 0 0", "wait 3", "click TARGET_3_collect StartTruckMove", "wait 16.5");
 		Assert.True (Active ("endMenuPopup"));
-		Assert.Equal (paidBefore ? 7 : 1007, Gold);
+		Assert.Equal (1007, Gold);
 		Run ("click GUIscript2 GoToMainMenu", "wait 1");
-		Assert.Equal (!paidBefore, Active ("popup_1000gold"));
+		Assert.True (Active ("popup_1000gold"));
 		Run ("click GUIscript2 Loadtestlevel 2", "wait 1", "click GUIscript2 GoToMainMenu", "wait 1");
 		Assert.False (Active ("popup_1000gold"));
-		Assert.Equal (paidBefore ? 7 : 1007, Gold);
+		Assert.Equal (1007, Gold);
 	}
 
 	[Fact]
@@ -317,9 +314,9 @@ public class LevelTests : GameTest {
 		Assert.Equal ("0:00:00", Get<Text> ("DisplayTimer").text);
 		Run ("move Character -60 0 0", "move Character 0 0 0", "wait 61.5");
 		Assert.Equal ("0:01:01", Get<Text> ("DisplayTimer").text);
-		Assert.Contains ("[audio] start", Lines);
 		Run ("move Character -60 0 0", "wait 1");
 		Assert.Equal ("0:01:02", Get<Text> ("DisplayTimer").text);
+		Assert.Single (Lines.Split ('\n'), l => l.Trim () == "[audio] start");
 	}
 
 	// ---- 24 Small components

@@ -211,6 +211,7 @@ public class StoryTests : GameTest {
 		StepOn ("trigger_firstLevel");
 		Run ("wait 0.2");
 		Assert.Equal ("level1", Application.loadedLevelName);
+		Assert.True (PlayerPrefs.HasKey ("0HScoreStringLevel0"));
 		Assert.Contains ("[achievement] achievement_tutorial_finished 100", Lines);
 	}
 
