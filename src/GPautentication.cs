@@ -87,9 +87,7 @@ public class GPautentication : MonoBehaviour {
 	/// </summary>
 	public void UpdateLevelAchievementsEndLevel () {
 		int level = Application.loadedLevel;
-		if (level > 0 && level < levelFinished.Length) {
-			ReportAchievement (levelFinished [level]);
-		}
+		ReportAchievement (levelFinished [level]);
 	}
 
 	void ReportAchievement (string id) {

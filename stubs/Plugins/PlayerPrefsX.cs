@@ -9,14 +9,13 @@ public class PlayerPrefsX
 	public static bool SetStringArray (string key, string[] stringArray) {
 		StringBuilder value = new StringBuilder ();
 		foreach (string name in stringArray) {
-			string text = name ?? "";
-			value.Append (text.Length).Append (':').Append (text);
+			value.Append (name.Length).Append (':').Append (name);
 		}
 		PlayerPrefs.SetString (key, value.ToString ());
 		return true;
 	}
 
-	// A missing key or a value not in this format gives an empty array.
+	// Reads what SetStringArray wrote; a missing key gives an empty array.
 	public static string[] GetStringArray (string key) {
 		List<string> names = new List<string> ();
 		if (!PlayerPrefs.HasKey (key)) {
@@ -26,10 +25,7 @@ public class PlayerPrefsX
 		int i = 0;
 		while (i < value.Length) {
 			int colon = value.IndexOf (':', i);
-			int length;
-			if (colon < 0 || !int.TryParse (value.Substring (i, colon - i), out length) || length < 0 || colon + 1 + length > value.Length) {
-				return new string[0];
-			}
+			int length = int.Parse (value.Substring (i, colon - i));
 			names.Add (value.Substring (colon + 1, length));
 			i = colon + 1 + length;
 		}

@@ -306,8 +306,8 @@ namespace UnityEngine
 		}
 
 		public Quaternion rotation {
-			get { return parentT is null ? localRot : Rot.Mul (parentT.rotation, localRot); }
-			set { localRot = parentT is null ? Rot.Norm (value) : Rot.Mul (Rot.Inv (parentT.rotation), Rot.Norm (value)); }
+			get { return parentT is null ? localRot : parentT.rotation * localRot; }
+			set { localRot = parentT is null ? Rot.Norm (value) : Rot.Inv (parentT.rotation) * Rot.Norm (value); }
 		}
 
 		public Vector3 eulerAngles {
@@ -337,36 +337,25 @@ namespace UnityEngine
 			Engine.HierarchyChanged (go, was);
 		}
 
-		public void Rotate (Vector3 eulers, Space relativeTo = Space.Self)
+		// In world space: the scripts only pass Space.World.
+		public void Rotate (Vector3 eulers, Space relativeTo)
 		{
-			var q = Quaternion.Euler (eulers.x, eulers.y, eulers.z);
-			if (relativeTo == Space.World)
-				rotation = Rot.Mul (q, rotation);
-			else
-				localRotation = Rot.Mul (localRot, q);
+			rotation = Quaternion.Euler (eulers.x, eulers.y, eulers.z) * rotation;
 		}
 
 		public void LookAt (Transform target)
 		{
 			var d = target.position - position;
-			if (Rot.Dot (d, d) > 1e-12f)
+			if (Vector3.Dot (d, d) > 1e-12f)
 				rotation = Quaternion.LookRotation (d);
 		}
 
 		public Vector3 InverseTransformPoint (Vector3 position) => Rot.Inv (rotation) * (position - this.position);
 	}
 
-	// Quaternion and vector helpers the object model needs beyond what the scripts use.
+	// Quaternion helpers the object model needs beyond what the scripts use.
 	internal static class Rot
 	{
-		internal static float Dot (Vector3 a, Vector3 b) => a.x * b.x + a.y * b.y + a.z * b.z;
-
-		internal static Quaternion Mul (Quaternion a, Quaternion b) => new Quaternion (
-			a.w * b.x + a.x * b.w + a.y * b.z - a.z * b.y,
-			a.w * b.y - a.x * b.z + a.y * b.w + a.z * b.x,
-			a.w * b.z + a.x * b.y - a.y * b.x + a.z * b.w,
-			a.w * b.w - a.x * b.x - a.y * b.y - a.z * b.z);
-
 		internal static Quaternion Norm (Quaternion q)
 		{
 			float n = MathF.Sqrt (q.x * q.x + q.y * q.y + q.z * q.z + q.w * q.w);

@@ -164,11 +164,7 @@ namespace UnityEngine
 
 		public static NetworkReachability internetReachability {
 			get {
-				try {
-					return NetworkInterface.GetIsNetworkAvailable () ? NetworkReachability.ReachableViaLocalAreaNetwork : NetworkReachability.NotReachable;
-				} catch (Exception) {
-					return NetworkReachability.NotReachable;
-				}
+				return NetworkInterface.GetIsNetworkAvailable () ? NetworkReachability.ReachableViaLocalAreaNetwork : NetworkReachability.NotReachable;
 			}
 		}
 
@@ -224,16 +220,15 @@ namespace UnityEngine
 
 	public enum Space
 	{
-		World = 0,
-		Self = 1
+		World = 0
 	}
 
 	public struct LayerMask
 	{
-		public int value { get; set; }
+		int m_Mask;
 
-		public static implicit operator int (LayerMask mask) => mask.value;
-		public static implicit operator LayerMask (int intVal) => new LayerMask { value = intVal };
+		public static implicit operator int (LayerMask mask) => mask.m_Mask;
+		public static implicit operator LayerMask (int intVal) => new LayerMask { m_Mask = intVal };
 	}
 
 	// Draws nothing; its projection maps world points to a Screen.width x Screen.height screen and back.

@@ -182,14 +182,6 @@ namespace UnityEngine
 			return new Quaternion (q.x / m, q.y / m, q.z / m, q.w / m);
 		}
 
-		public static Quaternion Inverse (Quaternion rotation)
-		{
-			float n = rotation.x * rotation.x + rotation.y * rotation.y + rotation.z * rotation.z + rotation.w * rotation.w;
-			if (n < 1e-12f)
-				return identity;
-			return new Quaternion (-rotation.x / n, -rotation.y / n, -rotation.z / n, rotation.w / n);
-		}
-
 		// Interpolates along the shorter way, t clamped to 0..1, result normalized (as Unity's Lerp).
 		public static Quaternion Lerp (Quaternion a, Quaternion b, float t)
 		{

@@ -29,16 +29,14 @@ namespace UnityEngine
 		float baseTime;
 		float stamp;
 		float speedValue = 1f;
+		readonly AnimationClip clip;
 
-		internal AnimationState (Animation owner, string name, AnimationClip clip)
+		internal AnimationState (Animation owner, AnimationClip clip)
 		{
 			this.owner = owner;
-			this.name = name;
 			this.clip = clip;
 		}
 
-		public string name { get; private set; }
-		public AnimationClip clip { get; private set; }
 		public float length { get { return clip.length; } }
 
 		public float speed
@@ -124,14 +122,14 @@ namespace UnityEngine
 		{
 			if (defaultClip == null)
 				defaultClip = clip;
-			states[newName] = new AnimationState (this, newName, clip);
+			states[newName] = new AnimationState (this, clip);
 		}
 
 		AnimationState State (string name)
 		{
 			AnimationState s;
 			if (!states.TryGetValue (name, out s)) {
-				s = new AnimationState (this, name, new AnimationClip { name = name });
+				s = new AnimationState (this, new AnimationClip { name = name });
 				states[name] = s;
 			}
 			return s;
@@ -257,29 +255,25 @@ namespace UnityEngine
 
 		public void Play ()
 		{
-			if (clip == null)
-				return;
 			playing = true;
 			Console.WriteLine ("[audio] " + clip.name);
 		}
 
 		public void PlayOneShot (AudioClip clip)
 		{
-			if (clip != null)
-				Console.WriteLine ("[audio] " + clip.name);
+			Console.WriteLine ("[audio] " + clip.name);
 		}
 
 		public void Stop ()
 		{
-			if (playing && clip != null)
+			if (playing)
 				Console.WriteLine ("[audio] " + clip.name + " stop");
 			playing = false;
 		}
 
 		public static void PlayClipAtPoint (AudioClip clip, Vector3 position)
 		{
-			if (clip != null)
-				Console.WriteLine ("[audio] " + clip.name);
+			Console.WriteLine ("[audio] " + clip.name);
 		}
 	}
 
@@ -335,12 +329,9 @@ namespace UnityEngine
 		public float intensity { get; set; } = 1f;
 	}
 
-	// A flat terrain: SampleHeight answers height wherever it is asked.
+	// A flat terrain at height 0: SampleHeight answers 0 wherever it is asked.
 	public sealed class Terrain : Behaviour
 	{
-		// Host: the terrain's height (relative to the terrain, as Unity's SampleHeight).
-		public float height;
-
 		public float basemapDistance { get; set; } = 1000f;
 		public float detailObjectDistance { get; set; } = 80f;
 		public bool drawTreesAndFoliage { get; set; } = true;
@@ -363,7 +354,7 @@ namespace UnityEngine
 
 		public float SampleHeight (Vector3 worldPosition)
 		{
-			return height;
+			return 0f;
 		}
 	}
 }

@@ -70,11 +70,11 @@ namespace UnityEngine
 		// Pushes away from the point, weaker with distance; nothing beyond the radius.
 		public void AddExplosionForce (float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier)
 		{
-			float distance = Physics.Length (transform.position - explosionPosition);
+			float distance = (transform.position - explosionPosition).magnitude;
 			if (explosionRadius > 0 && distance > explosionRadius)
 				return;
 			var d = transform.position - (explosionPosition - new Vector3 (0, upwardsModifier, 0));
-			float length = Physics.Length (d);
+			float length = d.magnitude;
 			var direction = length > 1e-6f ? d * (1 / length) : new Vector3 (0, 1, 0);
 			AddForce (direction * (explosionForce * (explosionRadius > 0 ? 1 - distance / explosionRadius : 1)));
 		}
@@ -83,9 +83,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider { get; internal set; }
-		public Vector3 point { get; internal set; }
-		public float distance { get; internal set; }
-		public Transform transform => collider?.transform;
 	}
 
 	public class Physics
@@ -95,8 +92,6 @@ namespace UnityEngine
 
 		// Overlapping pairs (by collider ids) that had OnTriggerEnter.
 		internal static readonly Dictionary<(int, int), (Collider a, Collider b)> touching = new Dictionary<(int, int), (Collider, Collider)> ();
-
-		internal static float Length (Vector3 v) => MathF.Sqrt (Rot.Dot (v, v));
 
 		public static bool Raycast (Ray ray, out RaycastHit hitInfo, float maxDistance) => Cast (ray.origin, ray.direction, out hitInfo, maxDistance);
 
@@ -109,7 +104,7 @@ namespace UnityEngine
 		static bool Cast (Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance)
 		{
 			hitInfo = default (RaycastHit);
-			float length = Length (direction);
+			float length = direction.magnitude;
 			if (length < 1e-9f || maxDistance < 0)
 				return false;
 			var dir = direction * (1 / length);
@@ -118,7 +113,7 @@ namespace UnityEngine
 				if (c.isTrigger)
 					continue;
 				var toCenter = c.transform.position - origin;
-				float r = c.Radius, along = Rot.Dot (toCenter, dir), d2 = Rot.Dot (toCenter, toCenter);
+				float r = c.Radius, along = Vector3.Dot (toCenter, dir), d2 = Vector3.Dot (toCenter, toCenter);
 				if (d2 < r * r)
 					continue;
 				float off2 = d2 - along * along;
@@ -127,7 +122,7 @@ namespace UnityEngine
 				float t = along - MathF.Sqrt (r * r - off2);
 				if (t <= maxDistance && t < best) {
 					best = t;
-					hitInfo = new RaycastHit { collider = c, point = origin + dir * t, distance = t };
+					hitInfo = new RaycastHit { collider = c };
 				}
 			}
 			return best < float.PositiveInfinity;
@@ -137,7 +132,7 @@ namespace UnityEngine
 		{
 			var found = new List<Collider> ();
 			foreach (var c in Colliders ())
-				if (Length (c.transform.position - position) <= radius + c.Radius)
+				if ((c.transform.position - position).magnitude <= radius + c.Radius)
 					found.Add (c);
 			return found.ToArray ();
 		}
@@ -170,7 +165,7 @@ namespace UnityEngine
 					Collider a = cols [i], b = cols [j];
 					if (a.go == b.go || !(a.isTrigger || b.isTrigger))
 						continue;
-					if (Length (a.transform.position - b.transform.position) <= a.Radius + b.Radius) {
+					if ((a.transform.position - b.transform.position).magnitude <= a.Radius + b.Radius) {
 						now.Add ((a, b));
 						keys.Add (Key (a, b));
 					}

@@ -31,7 +31,7 @@ namespace UnityEngine
 		}
 	}
 
-	// Values are int, float or string; a getter of another type answers its default, as Unity's does.
+	// Values are int or string; a getter of another type answers its default, as Unity's does.
 	public sealed class PlayerPrefs
 	{
 		internal static readonly SortedDictionary<string, object> values = new SortedDictionary<string, object> (StringComparer.Ordinal);
@@ -45,12 +45,6 @@ namespace UnityEngine
 			return values.TryGetValue (key, out v) && v is int ? (int)v : 0;
 		}
 
-		public static float GetFloat (string key)
-		{
-			object v;
-			return values.TryGetValue (key, out v) && v is float ? (float)v : 0f;
-		}
-
 		public static string GetString (string key)
 		{
 			object v;
@@ -58,8 +52,7 @@ namespace UnityEngine
 		}
 
 		public static void SetInt (string key, int value) { Set (key, value); }
-		public static void SetFloat (string key, float value) { Set (key, value); }
-		public static void SetString (string key, string value) { Set (key, value ?? ""); }
+		public static void SetString (string key, string value) { Set (key, value); }
 
 		public static void DeleteKey (string key)
 		{
@@ -86,13 +79,10 @@ namespace UnityEngine
 				return;
 			var text = new StringBuilder ();
 			foreach (var pair in values) {
-				string type = pair.Value is int ? "int" : pair.Value is float ? "float" : "string";
-				string value = pair.Value is float ? ((float)pair.Value).ToString ("R", CultureInfo.InvariantCulture)
-					: Convert.ToString (pair.Value, CultureInfo.InvariantCulture);
+				string type = pair.Value is int ? "int" : "string";
+				string value = Convert.ToString (pair.Value, CultureInfo.InvariantCulture);
 				text.Append (type).Append ('\t').Append (Escape (pair.Key)).Append ('\t').Append (Escape (value)).Append ('\n');
 			}
-			string dir = Path.GetDirectoryName (Path.GetFullPath (file));
-			Directory.CreateDirectory (dir);
 			File.WriteAllText (file, text.ToString ());
 		}
 
@@ -103,16 +93,10 @@ namespace UnityEngine
 				return;
 			foreach (string line in File.ReadAllLines (file)) {
 				string[] parts = line.Split ('\t');
-				if (parts.Length != 3)
-					continue;
 				string key = Unescape (parts[1]), value = Unescape (parts[2]);
-				int i;
-				float f;
-				if (parts[0] == "int" && int.TryParse (value, NumberStyles.Integer, CultureInfo.InvariantCulture, out i))
-					values[key] = i;
-				else if (parts[0] == "float" && float.TryParse (value, NumberStyles.Float, CultureInfo.InvariantCulture, out f))
-					values[key] = f;
-				else if (parts[0] == "string")
+				if (parts[0] == "int")
+					values[key] = int.Parse (value, CultureInfo.InvariantCulture);
+				else
 					values[key] = value;
 			}
 		}
@@ -168,7 +152,7 @@ namespace UnityEngine
 
 		public static void SetQualityLevel (int index, bool applyExpensiveChanges)
 		{
-			level = Math.Max (0, Math.Min (5, index));
+			level = index;
 		}
 
 		public static int GetQualityLevel () { return level; }
@@ -180,19 +164,14 @@ namespace UnityEngine
 		}
 	}
 
-	// Social.Active is the local platform, as Unity's default on desktop.
+	// The local platform, as Unity's default on desktop.
 	public static class Social
 	{
-		public static Local Active { get; private set; } = new Local ();
+		static readonly Local local = new Local ();
 
 		public static void ReportProgress (string achievementID, double progress, Action<bool> callback)
 		{
-			Active.ReportProgress (achievementID, progress, callback);
-		}
-
-		internal static void ResetRecord ()
-		{
-			Active = new Local ();
+			local.ReportProgress (achievementID, progress, callback);
 		}
 	}
 
@@ -211,7 +190,7 @@ namespace UnityEngine
 			}
 		}
 
-		// Host: the saved values by key (int, float or string), for the example's "prefs" command.
+		// Host: the saved values by key (int or string), for the example's "prefs" command.
 		public static IReadOnlyDictionary<string, object> Prefs { get { return PlayerPrefs.values; } }
 
 		static partial void ResetValues ()
@@ -221,27 +200,19 @@ namespace UnityEngine
 			Random.generator = new System.Random (Random.Seed);
 			QualitySettings.ResetDefaults ();
 			AudioListener.volume = 1f;
-			Social.ResetRecord ();
 		}
 	}
 }
 
 namespace UnityEngine.SocialPlatforms
 {
-	// The local social platform: remembers each achievement's progress, prints it and calls back true.
+	// The local social platform: prints each achievement's progress and calls back true.
 	public class Local
 	{
-		readonly Dictionary<string, double> progress = new Dictionary<string, double> ();
-
-		// Host/tests: the progress reported per achievement id.
-		public IReadOnlyDictionary<string, double> achievements { get { return progress; } }
-
 		public void ReportProgress (string achievementID, double progress, Action<bool> callback)
 		{
-			this.progress[achievementID] = progress;
 			Console.WriteLine ("[achievement] " + achievementID + " " + progress.ToString ("0.##", CultureInfo.InvariantCulture));
-			if (callback != null)
-				callback (true);
+			callback (true);
 		}
 	}
 }

@@ -33,7 +33,6 @@ public abstract class GameTest : IDisposable {
 	protected void Start (params (string key, object value)[] prefs) {
 		foreach (var (key, value) in prefs) {
 			if (value is int) PlayerPrefs.SetInt (key, (int)value);
-			else if (value is float) PlayerPrefs.SetFloat (key, (float)value);
 			else PlayerPrefs.SetString (key, (string)value);
 		}
 		Host.Start ();
