@@ -18,9 +18,6 @@ public class PlayerPrefsX
 	// Reads what SetStringArray wrote; a missing key gives an empty array.
 	public static string[] GetStringArray (string key) {
 		List<string> names = new List<string> ();
-		if (!PlayerPrefs.HasKey (key)) {
-			return names.ToArray ();
-		}
 		string value = PlayerPrefs.GetString (key);
 		int i = 0;
 		while (i < value.Length) {

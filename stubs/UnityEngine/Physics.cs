@@ -35,7 +35,7 @@ namespace UnityEngine
 		Below = 4
 	}
 
-	// Moves its object, never below the ground (the active terrain's height there, else 0).
+	// Moves its object, never below the ground, which is flat at height 0 as the stand-in's Terrain.
 	public class CharacterController : Collider
 	{
 		public float radius { get; set; } = 0.5f;
@@ -46,11 +46,9 @@ namespace UnityEngine
 		public CollisionFlags Move (Vector3 motion)
 		{
 			var p = transform.position + motion;
-			var terrain = Terrain.activeTerrain;
-			float ground = terrain != null ? terrain.SampleHeight (p) : 0f;
-			isGrounded = p.y <= ground + 1e-4f;
+			isGrounded = p.y <= 1e-4f;
 			if (isGrounded)
-				p.y = ground;
+				p.y = 0f;
 			transform.position = p;
 			return isGrounded ? CollisionFlags.Below : CollisionFlags.None;
 		}

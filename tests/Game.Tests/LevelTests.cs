@@ -277,7 +277,7 @@ public class LevelTests : GameTest {
 		Near (new Vector3 (1.45f, 0, 0), blips[0].localPosition);
 		Near (new Vector3 (0, -1.45f, 0), blips[1].localPosition);
 		Run ("wait 1");
-		float[] alphas = Engine.Objects.Where (o => o.name == "Bleep(Clone)").Select (o => o.GetComponent<Image> ().color.a).ToArray ();
+		float[] alphas = blips.Select (b => b.GetComponent<Image> ().color.a).ToArray ();
 		Assert.Equal (0f, alphas[0]);
 		Assert.InRange (alphas[1], 0.1f, 0.9f);
 	}
