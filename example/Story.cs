@@ -293,7 +293,7 @@ public static class Story {
 		typing.fadeCanvasGroupWriter = location.AddComponent<CanvasGroup> ();
 		typing.audiolistenerTyper = mainCamera.GetComponent<AudioListener> ();
 		GameObject fadeIn = Make ("FadeOut", canvas);
-		fadeIn.AddComponent<Image> ();
+		fadeIn.AddComponent<Image> ().color = new Color (0, 0, 0, 1);
 		fadeIn.AddComponent<FadeOut> ().endAlpha = 0;
 		Make ("BloomObject").AddComponent<BloomObject> ();
 

@@ -32,7 +32,7 @@ public class FadeOut : MonoBehaviour
 		//Lerp the alpha over the point of FadeTime
 		float alpha = Mathf.Lerp (startAlpha , endAlpha, tmrFading);
 		//Set our alpha
-		sr.color = new Color(sr.material.color.r,sr.material.color.g,sr.material.color.b,alpha);
+		sr.color = new Color(sr.color.r,sr.color.g,sr.color.b,alpha);
 
 	}
 

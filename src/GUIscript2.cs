@@ -1705,6 +1705,7 @@ public class GUIscript2 : MonoBehaviour {
 			Healthbar(0);
 			mazeAnimations.SendMessage("Maze_Continue_After_Death");
 			WarmUpBeforeContinue();
+			isMazeDead = false;
 		} else if (imInMoreLives) {
 			setMoreLivesDismiss();
 			setGoldBackgroundTweenDismiss();

@@ -15,8 +15,8 @@ public class GemCounter : MonoBehaviour
 	public musicSwitcher musicSwitcherScript;
 	
 	/// <summary>
-	/// Shared by all gems. It is true from a pickup until the next trigger exit, and blocks other
-	/// pickups meanwhile.
+	/// Shared by all gems. It is true from a pickup until the player leaves the taken gem's trigger,
+	/// and blocks other pickups meanwhile.
 	/// </summary>
 	public static bool GemRedStop = false;
 	public static int add10p;
@@ -72,7 +72,7 @@ public class GemCounter : MonoBehaviour
 
 	void OnTriggerExit(Collider collision) 
 	{
-		if (GemRedStop == true) {
+		if (GemRedStop == true && shouldFlyUp) {
 			
 			GemRedStop = false;
 

@@ -113,13 +113,14 @@ public class Radar2D : MonoBehaviour
 					float dz = (allEnemies[i].transform.position.z - Player.position.z) / MaxRadarRangeInRealWorld;
 					float dy = 0f;
 					
-					if( dist > MaxRadarRangeOnScreen)//When Enemies Is Outside Radar Range, RETURN MAX OF MAXRADARRANGEONSCREEN
+					if( dist > MaxRadarRangeInRealWorld)//When Enemies Is Outside Radar Range, RETURN MAX OF MAXRADARRANGEONSCREEN
 					{
 						NewBleep.localPosition = RecalculateXandYPos(new Vector3(NewRelPos.x, NewRelPos.z, dy));
 					}
 					else
 					{
-						NewBleep.localPosition = new Vector3(NewRelPos.x, NewRelPos.z, dy);
+						// Scaled so that MaxRadarRangeInRealWorld meters reach the radar's edge.
+						NewBleep.localPosition = new Vector3(NewRelPos.x, NewRelPos.z, dy) * (MaxRadarRangeOnScreen / MaxRadarRangeInRealWorld);
 					}
 				}
 			}
@@ -151,8 +152,8 @@ public class Radar2D : MonoBehaviour
 
 		//All this for finding out if the rotating trail is crossing over object (Dot product should be above 0.95)
 		//First normalize player positions to avoid influence over length
-		//Find TheVector between enemy and player (normalized)
-		Vector3 EnemyToPlayer = (EnemyToCheckIfLineIsCrossingOver.transform.position - Player.position).normalized;
+		//Find TheVector between enemy and player (normalized), in player-local space as the blip is placed
+		Vector3 EnemyToPlayer = Player.InverseTransformPoint(EnemyToCheckIfLineIsCrossingOver.transform.position).normalized;
 		//Find CurrentVector of RotatingLine, which changes over time (normalized)
 		Vector3 ShapeLineVector = new Vector3(Mathf.Cos((currentAngle/360f) * 6.28318f), 0, Mathf.Sin((currentAngle/360f) * 6.28318f)).normalized;
 

@@ -230,14 +230,14 @@ public class ShootEnemy : MonoBehaviour
 
 			// For the howitzer, the health bar and wound come on impact, not on firing.
 			if (countTaps <= numberOfShots_howitzer && enemyKilled == false) {
-				Shoot_Howitzer ();
+				Shoot_Howitzer (other.gameObject);
 				_musicSwitcher.AudioHowitzerBoom ();
 				HitEnemy ();
 				_animEnemyScript.Tulsgorn_Change_Healthbar ();
 			} else if (countTaps > numberOfShots_howitzer && enemyKilled == false) {
 				_musicSwitcher.AudioHowitzerBoom ();
 				enemyKilled = true;
-				Shoot_Howitzer ();
+				Shoot_Howitzer (other.gameObject);
 				_animEnemyScript.Tulsgorn_Change_Healthbar ();
 				StartCoroutine (EnemyHitGround ());
 			}
@@ -282,7 +282,7 @@ public class ShootEnemy : MonoBehaviour
 		bulletImpact.SetActive (true);
 	}
 
-	void Shoot_Howitzer()
+	void Shoot_Howitzer(GameObject shell)
 	{
 		explosion_Howitzer.SetActive (true);
 		
@@ -291,7 +291,7 @@ public class ShootEnemy : MonoBehaviour
 		bulletImpact.SetActive (true);
 
 		//DELETING CLONED OBJECT
-		Destroy (shot.gameObject);
+		Destroy (shell);
 	}
 
 	/// <summary>

@@ -15,6 +15,12 @@ public class ShootEnemyOneShot : MonoBehaviour
 	
 	bool shootDelayBool = false;
 	public float shootDelay = 0.5f;
+	float shootDelaySet;
+	
+	void Start()
+	{
+		shootDelaySet = shootDelay;
+	}
 	
 	void Update()
 	{
@@ -48,9 +54,7 @@ public class ShootEnemyOneShot : MonoBehaviour
 			{
 				fireMuzzle.SetActive(false);
 				shootDelayBool = false;
-				// The reset is 0.5, not the inspector value, so a different shootDelay only
-				// applies to the first shot.
-				shootDelay = 0.5f;
+				shootDelay = shootDelaySet;
 			}
 		}
 	}

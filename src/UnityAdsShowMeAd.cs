@@ -35,8 +35,8 @@ public class UnityAdsShowMeAd : MonoBehaviour
 		ShowOptions options = new ShowOptions();
 		options.resultCallback = HandleShowResult;
         
-		// When ads are initialized but the zone isn't ready, nothing is shown and the flags stay
-		// set for the next finished ad.
+		// When ads are initialized but the zone isn't ready, nothing is shown and the flags are
+		// cleared, so the next finished ad pays only its own reward.
 		if(Advertisement.isInitialized)
 		{
 			//SHOW AD
@@ -44,7 +44,16 @@ public class UnityAdsShowMeAd : MonoBehaviour
 	        {
 				//SHOW REWARD
 	            Advertisement.Show("rewardedVideoZone", options);
-	        }
+	        } else
+			{
+				wasReward = false;
+				watchedVidRifle = false;
+				watchedVidGold = false;
+				watchedVidGreenCamo = false;
+				watchedVidCityCamo = false;
+				watchedVidDesertCamo = false;
+				watchedVidPinkCamo = false;
+			}
 		} else
 		{
 			//INTERNET CONNECTION IS REQUIRED TO WATCH AD
@@ -172,9 +181,15 @@ public class UnityAdsShowMeAd : MonoBehaviour
 
 			Debug.Log ("The ad was successfully shown.");
 			break;
-		// A skipped ad leaves every flag set.
+		// A skipped ad pays nothing and clears every flag.
 		case ShowResult.Skipped:
-			//Nothing to do when skipped
+			wasReward = false;
+			watchedVidRifle = false;
+			watchedVidGold = false;
+			watchedVidGreenCamo = false;
+			watchedVidCityCamo = false;
+			watchedVidDesertCamo = false;
+			watchedVidPinkCamo = false;
 			break;
 		case ShowResult.Failed:
 			wasReward = false;

@@ -228,10 +228,9 @@ public class animEnemy : MonoBehaviour
 		{
 			if(isOnFloor == false)
 			{
-				// The coroutine is started before randomNumber is picked, but it reads the index
-				// only after its first yield, so the new value is the one used.
-				StartCoroutine(enemyDelayHit());
+				// randomNumber is picked first: the coroutine reads it before its first yield.
 				randomNumber = Random.Range(0,animationList_Hit.Length);
+				StartCoroutine(enemyDelayHit());
 				anim.CrossFade(animationList_Hit[randomNumber], 0.2f, PlayMode.StopAll);
 			}
 			

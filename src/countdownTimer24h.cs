@@ -30,9 +30,7 @@ public class countdownTimer24h : MonoBehaviour {
 	void Update () {
 		if (startC24h) {
 			ts24h = EndOfTimeSaved24h.Subtract(DateTime.Now);
-			// Only minutes and seconds are shown, so the hours of the 24 h span never appear in
-			// the text.
-			livesTimer24h = String.Format("{0:00}:{1:00}",ts24h.Minutes,ts24h.Seconds);
+			livesTimer24h = String.Format("{0:00}:{1:00}:{2:00}",ts24h.Hours,ts24h.Minutes,ts24h.Seconds);
 			
 			xMinutes24h = int.Parse(ts24h.Minutes.ToString());
 			xSeconds24h = int.Parse(ts24h.Seconds.ToString());

@@ -37,9 +37,8 @@ public class countdownTimerAds : MonoBehaviour {
 			xMinutesAds = int.Parse(tsAds.Minutes.ToString());
 			xSecondsAds = int.Parse(tsAds.Seconds.ToString());
 			
-			// Only minutes and seconds are checked; a 60 minute span starts at 00:00 minutes plus
-			// hours, so an exact 60:00 reads as minutes 0.
-			if (xMinutesAds <= 0 && xSecondsAds <= 0) {
+			// Hours are checked too, since an exact 60 minute span reads as 1 hour, 0 minutes.
+			if (tsAds.Hours <= 0 && xMinutesAds <= 0 && xSecondsAds <= 0) {
 				startCAds = false;
 				livesTimerAds = "WATCH VIDEO";
 				_GUIscript3Ads.SendMessage ("RestoreVideoAdGold");

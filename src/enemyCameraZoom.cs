@@ -13,8 +13,8 @@ public class enemyCameraZoom : MonoBehaviour {
 	public CameraFilterPack_TV_80 CamF_zoom_enemy;
 	
 	void OnTriggerEnter (Collider collision) {
-		// The zoom plays only for a grounded player; any other entry removes the trigger without
-		// playing it.
+		// The zoom plays only for a grounded player; any other entry before the zoom removes the
+		// trigger without playing it, and one during the zoom leaves it to finish.
 		if (collision.gameObject.tag == "Player" && _CRC4.character.isGrounded) {
             CameraPath_enemy.SetActive (true);
 			_CRC4.MoveStop ();
@@ -23,7 +23,7 @@ public class enemyCameraZoom : MonoBehaviour {
 			StartCoroutine (Camera_Filter_Zoom ());
 			// Saves a flag marking that the enemy zoom has been shown.
 			PlayerPrefs.SetString ("Enemy_Zoom", "GM");
-        } else {
+        } else if (!CamF_zoom_enemy.enabled) {
             Destroy (gameObject);
         }
     }

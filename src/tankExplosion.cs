@@ -30,9 +30,10 @@ public class tankExplosion : MonoBehaviour {
 		Vector3 explosionPos = transform.position;
 		Collider[] colliders = Physics.OverlapSphere(explosionPos, radius);
 		foreach (Collider hit in colliders) {
-			// Force is applied to rb once per collider in the sphere, so more nearby colliders
-			// give a stronger push; upward modifier 3.
-			rb.AddExplosionForce(power, explosionPos, radius, 3.0F);
+			// Each body in the sphere is pushed once; upward modifier 3.
+			Rigidbody hitBody = hit.GetComponent<Rigidbody>();
+			if (hitBody != null)
+				hitBody.AddExplosionForce(power, explosionPos, radius, 3.0F);
 		}
 		
 	}

@@ -292,7 +292,6 @@ namespace UnityEngine
 
 	public class Material : Object
 	{
-		public Color color { get; set; } = Color.white;
 		public Texture mainTexture { get; set; }
 	}
 

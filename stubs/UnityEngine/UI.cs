@@ -39,21 +39,7 @@ namespace UnityEngine.UI
 {
 	public abstract class Graphic : UnityEngine.EventSystems.UIBehaviour
 	{
-		Material m_Material;
-
 		public Color color { get; set; } = Color.white;
-
-		// Unset: the default UI material (white).
-		public Material material
-		{
-			get
-			{
-				if (m_Material == null)
-					m_Material = new Material { name = "Default UI Material" };
-				return m_Material;
-			}
-			set { m_Material = value; }
-		}
 	}
 
 	public class Image : Graphic

@@ -75,6 +75,15 @@ public class LevelTests : GameTest {
 		Assert.Equal (new [] { false, false, false, true },
 			new [] { "goldbar_level1_1", "hiddengold_level1", "dynamite_level1", "goldbar_level1_2" }.Select (n => Host.Find (n) != null));
 		Assert.Equal ("11", Get<Text> ("DisplayCounter").text);
+
+		// Two overlapping bars: the one taken is the one scored, even when the player leaves the
+		// other one's trigger first.
+		float x = X ("goldbar_level1_2");
+		Run (FormattableString.Invariant ($"move goldbar_level1_3 {x + 1} 0 0"),
+			FormattableString.Invariant ($"move Character {x + 0.5f} 0 0"),
+			FormattableString.Invariant ($"move Character {x - 1} 0 0"), "wait 3");
+		Assert.True (Host.Find ("goldbar_level1_2") == null && Host.Find ("goldbar_level1_3") != null);
+		Assert.Equal (3, PlayerPrefs.GetInt ("Goldbars_Sum_L2"));
 	}
 
 	[Fact]
@@ -224,6 +233,14 @@ public class LevelTests : GameTest {
 		if (secondsLeft < 0) {
 			Assert.Equal (2, Application.loadedLevel);
 		}
+		if (lives == 0) {
+			// Playing again after the warm-up: a gold video no longer freezes the game
+			Run ("wait 3");
+			Advertisement.isInitialized = true;
+			Advertisement.nextResult = ShowResult.Finished;
+			Run ("click GUIscript2 Button_WatchVideoGold");
+			Assert.Equal (1f, Time.timeScale);
+		}
 	}
 
 	// ---- 6 Moving
@@ -266,16 +283,17 @@ public class LevelTests : GameTest {
 
 	// ---- 10 Radar
 
-	/// <summary>Each blip fades out (FadeOut) within one sweep of the line.</summary>
+	/// <summary>An enemy 5 m away shows halfway to the edge (10 m reach it), a farther one at the
+	/// edge; each blip fades out (FadeOut) within one sweep of the line.</summary>
 	[Fact]
 	public void TheRadarShowsEachEnemyOnceAsTheLinePassesItAndTheBlipFades () {
 		Level ();
-		Run ("move TULSGORN 0 0 -240", "wait 2");
+		Run ("move TULSGORN 0 0 -5", "wait 2");
 		Transform[] blips = Engine.Objects.Where (o => o.name == "Bleep(Clone)").Select (o => o.transform).ToArray ();
 		Assert.Equal (2, blips.Length);
 		Assert.True (blips.All (b => b.parent == Find ("Radar2D").transform));
 		Near (new Vector3 (1.45f, 0, 0), blips[0].localPosition);
-		Near (new Vector3 (0, -1.45f, 0), blips[1].localPosition);
+		Near (new Vector3 (0, -0.725f, 0), blips[1].localPosition);
 		Run ("wait 1");
 		float[] alphas = blips.Select (b => b.GetComponent<Image> ().color.a).ToArray ();
 		Assert.Equal (0f, alphas[0]);
@@ -329,8 +347,8 @@ public class LevelTests : GameTest {
 		Assert.True (Playing ("animEnemyMenu", "idleStandAiming"));
 		Assert.Equal (SleepTimeout.NeverSleep, Screen.sleepTimeout);
 		Run ("click GUIscript2 Loadtestlevel 2", "wait 0.5");
-		float alpha = Get<Image> ("FadeOut").color.a;
-		Assert.True (alpha > 0.5f && alpha < 1);
+		Color fade = Get<Image> ("FadeOut").color;
+		Assert.True (fade.a > 0.5f && fade.a < 1 && fade.r == 0);
 		Run ("wait 2");
 		Assert.Equal (0, Get<Image> ("FadeOut").color.a);
 	}

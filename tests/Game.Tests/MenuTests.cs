@@ -273,10 +273,11 @@ public class MenuTests : GameTest {
 
 	// ---- 20 Ads
 
-	/// <summary>The rifle's video, then a finished gold video, which also pays what the first left pending.</summary>
+	/// <summary>The rifle's video, then a finished gold video, which also pays what the first left
+	/// pending (none after a skip or a failure).</summary>
 	[Theory]
 	[InlineData (true, ShowResult.Finished, true, true)]
-	[InlineData (true, ShowResult.Skipped, false, true)]
+	[InlineData (true, ShowResult.Skipped, false, false)]
 	[InlineData (true, ShowResult.Failed, false, false)]
 	[InlineData (false, ShowResult.Finished, false, false)]
 	public void RewardedVideoPaysOnlyWhenFinished (bool service, ShowResult result, bool paid, bool paidByNextVideo) {

@@ -239,6 +239,18 @@ public class StoryTests : GameTest {
 		Assert.False (Host.Find (trigger) != null && Active (trigger));
 	}
 
+	/// <summary>An enemy stepping into the zoom's trigger while it plays lets it finish.</summary>
+	[Fact]
+	public void EnemyZoomGivesTheControlsBackAfterItsTime () {
+		Play (1, ("Tutorial_Done", "TD"));
+		enemyCameraZoom zoom = Get<enemyCameraZoom> ("enemy_zoom_cam");
+		StepOn ("enemy_zoom_cam");
+		Vector3 p = zoom.transform.position;
+		Run (FormattableString.Invariant ($"move TULSGORN {p.x + 1} 0 {p.z}"), "wait 5");
+		Assert.True (zoom.OnScreenGUI2.activeSelf && !zoom.CamF_zoom_enemy.enabled);
+		Assert.Null (Host.Find ("enemy_zoom_cam"));
+	}
+
 	[Fact]
 	public void KillingTheTutorialMercenaryShowsBetterGunsAndReportsItOnce () {
 		Play (1, ("Tutorial_Done", "TD"));
@@ -314,7 +326,7 @@ public class StoryTests : GameTest {
 	[InlineData (2, "spawn4arkhans", 0.1f, "[active] ARKHAN on", true)]
 	[InlineData (2, "turnArkhanMountain", 8.5f, "[active] arkhanMountain on", true)]
 	[InlineData (2, "landMine", 1.4f, "[active] landmineObject on", true)]
-	[InlineData (2, "tank", 2f, "[audio] hitGround", false)]
+	[InlineData (2, "tank", 3f, "[audio] hitGround", false)]
 	[InlineData (2, "playAudioBird", 0.1f, "[audio] playAudioBird_clip", true)]
 	[InlineData (2, "playAudioHorrorGate", 0.1f, "[audio] playAudioHorrorGate_clip", true)]
 	[InlineData (2, "Audio Source_TURNaround", 1.8f, "[audio] Audio Source_TURNaround_clip", true)]
