@@ -46,27 +46,13 @@ public class UnityAdsShowMeAd : MonoBehaviour
 	            Advertisement.Show("rewardedVideoZone", options);
 	        } else
 			{
-				wasReward = false;
-				watchedVidRifle = false;
-				watchedVidGold = false;
-				watchedVidGreenCamo = false;
-				watchedVidCityCamo = false;
-				watchedVidDesertCamo = false;
-				watchedVidPinkCamo = false;
+				ClearVideoFlags();
 			}
 		} else
 		{
 			//INTERNET CONNECTION IS REQUIRED TO WATCH AD
 			PopupMenu_NoInternetVideo.SetActive(true);
-			wasReward = false;
-			//GOLD
-			watchedVidRifle = false;
-			watchedVidGold = false;
-			//CAMOS
-			watchedVidGreenCamo = false;
-			watchedVidCityCamo = false;
-			watchedVidDesertCamo = false;
-			watchedVidPinkCamo = false;
+			ClearVideoFlags();
 		}
 	}
 
@@ -165,6 +151,20 @@ public class UnityAdsShowMeAd : MonoBehaviour
 		watchedVidPinkCamo = true;
 	}
 
+	// Clears every pending reward, so the next finished ad pays only its own.
+	static void ClearVideoFlags()
+	{
+		wasReward = false;
+		//GOLD
+		watchedVidRifle = false;
+		watchedVidGold = false;
+		//CAMOS
+		watchedVidGreenCamo = false;
+		watchedVidCityCamo = false;
+		watchedVidDesertCamo = false;
+		watchedVidPinkCamo = false;
+	}
+
 	//RESULT OF THE ADVERTISEMENT
 	private static void HandleShowResult (ShowResult result)
 	{
@@ -183,24 +183,10 @@ public class UnityAdsShowMeAd : MonoBehaviour
 			break;
 		// A skipped ad pays nothing and clears every flag.
 		case ShowResult.Skipped:
-			wasReward = false;
-			watchedVidRifle = false;
-			watchedVidGold = false;
-			watchedVidGreenCamo = false;
-			watchedVidCityCamo = false;
-			watchedVidDesertCamo = false;
-			watchedVidPinkCamo = false;
+			ClearVideoFlags();
 			break;
 		case ShowResult.Failed:
-			wasReward = false;
-			//GOLD
-			watchedVidRifle = false;
-			watchedVidGold = false;
-			//CAMOS
-			watchedVidGreenCamo = false;
-			watchedVidCityCamo = false;
-			watchedVidDesertCamo = false;
-			watchedVidPinkCamo = false;
+			ClearVideoFlags();
 
 			//ANALYTICS
 			if (GoogleAnalytics.instance) {
