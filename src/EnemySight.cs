@@ -77,9 +77,7 @@ public class EnemySight : MonoBehaviour
 		}
 
 		if (runTowardsMaze && !_animEnemy.enemyDead) {
-			Vector3 value	= MazeForTowards.position;					
-			Vector3 other	= EnemyTransformParent.position;
-			Vector3 vector	= value - other;
+			Vector3 vector	= MazeForTowards.position - EnemyTransformParent.position;
 			// Flattening the direction before normalising keeps the run horizontal. Gravity is
 			// then added so the CharacterController stays pressed onto the ground.
 			vector.y		= 0;

@@ -142,8 +142,7 @@ public class Radar2D : MonoBehaviour
 
 		// Keeps the direction but fixes the length, e.g. (3,4,0) with range 1.45 becomes
 		// (0.87,1.16,0).
-		Vector3 m = VectorInput.normalized * MaxRadarRangeOnScreen;
-		return m;
+		return VectorInput.normalized * MaxRadarRangeOnScreen;
 	}
 
 	bool LineCrossingOver(GameObject EnemyToCheckIfLineIsCrossingOver)

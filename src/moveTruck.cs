@@ -29,9 +29,7 @@ public class moveTruck : MonoBehaviour {
 		// t goes 0→1 over duration; with duration 8, SmoothStep eases speed from 0 to 7 units/s,
 		// e.g. t=0.5 gives 3.5. Past 8 s speed stays 7.
 		float t = (Time.time - startTime) / duration;
-		Vector3 tgt = TargetTowards.position;
-		Vector3 tgtr = TruckTransform.position;
-		Vector3 target = tgt - tgtr;
+		Vector3 target = TargetTowards.position - TruckTransform.position;
 		// Flattened so the move stays horizontal; the direction follows TruckTransform's position,
 		// not the character's.
 		target.y = 0;
