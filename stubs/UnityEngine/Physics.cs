@@ -62,7 +62,7 @@ namespace UnityEngine
 
 		public void AddForce (Vector3 force)
 		{
-			velocity = velocity + force * (0.02f / mass);
+			velocity = velocity + force * (Physics.step / mass);
 		}
 
 		// Pushes away from the point, weaker with distance; nothing beyond the radius.
