@@ -41,26 +41,26 @@ public static class Host {
 	}
 
 	public static void Run (string commandLine) {
-		string[] w = commandLine.Trim ().Split ((char[])null, StringSplitOptions.RemoveEmptyEntries);
-		if (w.Length == 0 || w[0].StartsWith ("#")) {
+		string[] words = commandLine.Trim ().Split ((char[])null, StringSplitOptions.RemoveEmptyEntries);
+		if (words.Length == 0 || words[0].StartsWith ("#")) {
 			return;
 		}
 		try {
-			Execute (w[0].ToLowerInvariant (), w);
+			Execute (words[0].ToLowerInvariant (), words);
 		} catch (Exception e) {
 			Console.WriteLine ("[exception] " + e.GetType ().Name + ": " + e.Message);
 		}
 	}
 
-	static void Execute (string command, string[] w) {
+	static void Execute (string command, string[] words) {
 		GameObject go;
 		int next;
 		switch (command) {
 		case "click":
-			if (Target (w, 0, out go, out next)) {
-				string method = next < w.Length ? w[next] : "OnClick";
-				if (next + 1 < w.Length) {
-					go.SendMessage (method, Arg (string.Join (" ", w.Skip (next + 1))));
+			if (Target (words, 0, out go, out next)) {
+				string method = next < words.Length ? words[next] : "OnClick";
+				if (next + 1 < words.Length) {
+					go.SendMessage (method, Arg (string.Join (" ", words.Skip (next + 1))));
 				} else {
 					go.SendMessage (method);
 				}
@@ -68,7 +68,7 @@ public static class Host {
 			}
 			break;
 		case "tap":
-			if (Target (w, 0, out go, out next)) {
+			if (Target (words, 0, out go, out next)) {
 				Camera cam = Camera.main;
 				if (cam == null) {
 					Console.WriteLine ("no main camera");
@@ -84,15 +84,15 @@ public static class Host {
 			}
 			break;
 		case "touch":
-			if (w.Length != 5 && w.Length != 9) {
+			if (words.Length != 5 && words.Length != 9) {
 				throw new ArgumentException ("touch X Y DX DY [X2 Y2 DX2 DY2]");
 			}
 			List<Touch> touches = new List<Touch> ();
-			for (int i = 1; i + 3 < w.Length; i += 4) {
+			for (int i = 1; i + 3 < words.Length; i += 4) {
 				Touch t = new Touch ();
 				t.fingerId = touches.Count;
-				t.position = new Vector2 (Num (w[i]), Num (w[i + 1]));
-				t.deltaPosition = new Vector2 (Num (w[i + 2]), Num (w[i + 3]));
+				t.position = new Vector2 (Num (words[i]), Num (words[i + 1]));
+				t.deltaPosition = new Vector2 (Num (words[i + 2]), Num (words[i + 3]));
 				t.phase = TouchPhase.Moved;
 				touches.Add (t);
 			}
@@ -101,7 +101,7 @@ public static class Host {
 			break;
 		case "press":
 		case "release":
-			if (Target (w, 0, out go, out next)) {
+			if (Target (words, 0, out go, out next)) {
 				foreach (Component c in Engine.ComponentsOf (go)) {
 					if (command == "press" && c is IPointerDownHandler) {
 						((IPointerDownHandler)c).OnPointerDown (new PointerEventData ());
@@ -114,31 +114,31 @@ public static class Host {
 			}
 			break;
 		case "key":
-			Need (w, 2);
+			Need (words, 2);
 			KeyCode key;
-			if (!Enum.TryParse (w[1], true, out key)) {
-				Console.WriteLine ("unknown key " + w[1] + " (" + string.Join (", ", Enum.GetNames (typeof (KeyCode))) + ")");
+			if (!Enum.TryParse (words[1], true, out key)) {
+				Console.WriteLine ("unknown key " + words[1] + " (" + string.Join (", ", Enum.GetNames (typeof (KeyCode))) + ")");
 				return;
 			}
 			Engine.KeyUp.Add (key);
 			Engine.Step (Frame);
 			break;
 		case "move":
-			Need (w, 5);
-			if (Target (w, 3, out go, out next)) {
-				go.transform.position = new Vector3 (Num (w[w.Length - 3]), Num (w[w.Length - 2]), Num (w[w.Length - 1]));
+			Need (words, 5);
+			if (Target (words, 3, out go, out next)) {
+				go.transform.position = new Vector3 (Num (words[words.Length - 3]), Num (words[words.Length - 2]), Num (words[words.Length - 1]));
 				Engine.Step (Frame);
 			}
 			break;
 		case "wait":
-			Need (w, 2);
-			int frames = (int)Math.Round (Num (w[1]) / Frame);
+			Need (words, 2);
+			int frames = (int)Math.Round (Num (words[1]) / Frame);
 			for (int i = 0; i < frames && !Engine.QuitRequested; i++) {
 				Engine.Step (Frame);
 			}
 			break;
 		case "show":
-			if (Target (w, 0, out go, out next)) {
+			if (Target (words, 0, out go, out next)) {
 				Show (go);
 			}
 			break;
@@ -149,7 +149,7 @@ public static class Host {
 			break;
 		case "scene":
 			Console.WriteLine ("scene " + Application.loadedLevel + " " + Application.loadedLevelName
-				+ " time " + F (Time.time) + " timeScale " + Time.timeScale.ToString ("0.####", CultureInfo.InvariantCulture));
+				+ " time " + Format (Time.time) + " timeScale " + Time.timeScale.ToString ("0.####", CultureInfo.InvariantCulture));
 			GameObject[] all = Engine.Objects.ToArray ();
 			foreach (GameObject root in all) {
 				if (root.transform.parent == null) {
@@ -167,16 +167,16 @@ public static class Host {
 	/// The object named from the second word on (a name may hold spaces, as "Main Camera": the
 	/// longest run of words that names an object wins), leaving `keep` words at the end.
 	/// </summary>
-	static bool Target (string[] w, int keep, out GameObject go, out int next) {
-		Need (w, 2);
-		for (next = w.Length - keep; next > 1; next--) {
-			go = Find (string.Join (" ", w, 1, next - 1));
+	static bool Target (string[] words, int keep, out GameObject go, out int next) {
+		Need (words, 2);
+		for (next = words.Length - keep; next > 1; next--) {
+			go = Find (string.Join (" ", words, 1, next - 1));
 			if (go != null) {
 				return true;
 			}
 		}
 		go = null;
-		Console.WriteLine ("unknown object " + w[1]);
+		Console.WriteLine ("unknown object " + words[1]);
 		return false;
 	}
 
@@ -189,9 +189,9 @@ public static class Host {
 		}
 	}
 
-	static void Need (string[] w, int count) {
-		if (w.Length < count) {
-			throw new ArgumentException ("too few words for " + w[0]);
+	static void Need (string[] words, int count) {
+		if (words.Length < count) {
+			throw new ArgumentException ("too few words for " + words[0]);
 		}
 	}
 
@@ -212,21 +212,21 @@ public static class Host {
 		return s;
 	}
 
-	static string V (Vector3 v) {
+	static string Format (Vector3 v) {
 		return string.Format (CultureInfo.InvariantCulture, "({0:0.##}, {1:0.##}, {2:0.##})", v.x, v.y, v.z);
 	}
 
-	static string F (float f) {
+	static string Format (float f) {
 		return (f + 0f).ToString ("0.###", CultureInfo.InvariantCulture);
 	}
 
-	static string N (UnityEngine.Object o) {
+	static string NameOrNone (UnityEngine.Object o) {
 		return o == null ? "none" : o.name;
 	}
 
 	static void Show (GameObject go) {
 		Console.WriteLine (go.name + (go.activeSelf ? " on" : " off") + (go.activeSelf && !go.activeInHierarchy ? " (parent off)" : "")
-			+ " tag " + go.tag + " at " + V (go.transform.position) + " yaw " + F (go.transform.eulerAngles.y));
+			+ " tag " + go.tag + " at " + Format (go.transform.position) + " yaw " + Format (go.transform.eulerAngles.y));
 		foreach (Component c in Engine.ComponentsOf (go)) {
 			if (c is Transform) {
 				continue;
@@ -242,17 +242,17 @@ public static class Host {
 				line += " \"" + ((Text)c).text + "\"";
 			} else if (c is Image) {
 				Image image = (Image)c;
-				line += " sprite " + N (image.sprite) + " color " + image.color;
+				line += " sprite " + NameOrNone (image.sprite) + " color " + image.color;
 			} else if (c is CanvasGroup) {
-				line += " alpha " + F (((CanvasGroup)c).alpha);
+				line += " alpha " + Format (((CanvasGroup)c).alpha);
 			} else if (c is Camera) {
 				Camera cam = (Camera)c;
-				line += cam.orthographic ? " orthographic size " + F (cam.orthographicSize) : " field of view " + F (cam.fieldOfView);
+				line += cam.orthographic ? " orthographic size " + Format (cam.orthographicSize) : " field of view " + Format (cam.fieldOfView);
 			} else if (c is Terrain) {
 				Terrain t = (Terrain)c;
-				line += " trees " + (t.drawTreesAndFoliage ? "on" : "off") + " treeDistance " + F (t.treeDistance)
-					+ " detailObjectDistance " + F (t.detailObjectDistance) + " treeBillboardDistance " + F (t.treeBillboardDistance)
-					+ " basemapDistance " + F (t.basemapDistance);
+				line += " trees " + (t.drawTreesAndFoliage ? "on" : "off") + " treeDistance " + Format (t.treeDistance)
+					+ " detailObjectDistance " + Format (t.detailObjectDistance) + " treeBillboardDistance " + Format (t.treeBillboardDistance)
+					+ " basemapDistance " + Format (t.basemapDistance);
 			} else if (c is Collider) {
 				line += ((Collider)c).isTrigger ? " trigger" : "";
 				line += c is CharacterController && ((CharacterController)c).isGrounded ? " grounded" : "";
@@ -266,11 +266,11 @@ public static class Host {
 				line += " state " + (((Animator)c).playedState ?? "none");
 			} else if (c is AudioSource) {
 				AudioSource source = (AudioSource)c;
-				line += " clip " + N (source.clip) + (source.loop ? " loop" : "");
+				line += " clip " + NameOrNone (source.clip) + (source.loop ? " loop" : "");
 			} else if (c is Renderer) {
-				line += " textures " + string.Join (" ", ((Renderer)c).materials.Select (m => N (m.mainTexture)));
+				line += " textures " + string.Join (" ", ((Renderer)c).materials.Select (m => NameOrNone (m.mainTexture)));
 			} else if (c is Light) {
-				line += " intensity " + F (((Light)c).intensity);
+				line += " intensity " + Format (((Light)c).intensity);
 			}
 			Console.WriteLine (line);
 		}
