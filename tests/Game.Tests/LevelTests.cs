@@ -54,7 +54,7 @@ public class LevelTests : GameTest {
 		Assert.True (Vector3.Distance (expected, actual) < 0.01f, expected + " != " + actual);
 	}
 
-	// ---- 4 Gold
+	// ---- Gold
 
 	[Fact]
 	public void GoldAndDynamitePickedUpAreCountedAndStayGoneOnTheNextRun () {
@@ -119,7 +119,7 @@ public class LevelTests : GameTest {
 		Assert.Equal (!shown, Active ("MenuOnScreenGUI"));
 	}
 
-	// ---- 5 Damage, death and lives
+	// ---- Damage, death and lives
 
 	[Fact]
 	public void HalfPointHitsStepTheHealthBarTheTwelfthTakesALifeAndContinuingWarmsUp () {
@@ -234,7 +234,7 @@ public class LevelTests : GameTest {
 			Assert.Equal (2, Application.loadedLevel);
 		}
 		if (lives == 0) {
-			// Playing again after the warm-up: a gold video no longer freezes the game
+			// Playing again after the warm-up: a gold video leaves time running
 			Run ("wait 3");
 			Advertisement.isInitialized = true;
 			Advertisement.nextResult = ShowResult.Finished;
@@ -243,7 +243,7 @@ public class LevelTests : GameTest {
 		}
 	}
 
-	// ---- 6 Moving
+	// ---- Moving
 
 	[Fact]
 	public void TheControlsRunTurnJumpAndStopTheSoldierWithTheCameraBehind () {
@@ -251,7 +251,7 @@ public class LevelTests : GameTest {
 		Transform player = Find ("Character").transform, cam = Find ("Main Camera").transform;
 		Assert.True (Active ("maze_character_doogie") && Host.Find ("maze_character") == null);
 		Run ("click Character MoveRun", "wait 1");
-		Assert.Equal (51 * 0.02f * 6, player.position.z, 2);
+		Assert.Equal (51 * Host.Frame * 6, player.position.z, 2);
 		Assert.True (Playing ("Character", "run"));
 		Assert.Contains ("[audio] footsteps\n", Lines.Replace ("\r", ""));
 		Assert.Equal (player.position.z - 10, cam.position.z, 2);
@@ -281,7 +281,7 @@ public class LevelTests : GameTest {
 		Assert.EndsWith ("[audio] footsteps stop", Lines.Trim ());
 	}
 
-	// ---- 10 Radar
+	// ---- Radar
 
 	/// <summary>An enemy 5 m away shows halfway to the edge (10 m reach it), a farther one at the
 	/// edge; each blip fades out (FadeOut) within one sweep of the line.</summary>
@@ -300,7 +300,7 @@ public class LevelTests : GameTest {
 		Assert.InRange (alphas[1], 0.1f, 0.9f);
 	}
 
-	// ---- 11 Map
+	// ---- Map
 
 	[Fact]
 	public void TheMapPansWithOneFingerAndZoomsWithTwoWithinTheLevelsLimits () {
@@ -323,7 +323,7 @@ public class LevelTests : GameTest {
 			new [] { "Main Camera", "OnScreenGUI", "Map2DCamera", "Map2DPointer", "MapRadar" }.Select (Active));
 	}
 
-	// ---- 14 Level timer
+	// ---- Level timer
 
 	[Fact]
 	public void TheLevelTimerStartsAtTheStartLineAndShowsHoursMinutesSeconds () {
@@ -337,7 +337,7 @@ public class LevelTests : GameTest {
 		Assert.Single (Lines.Split ('\n'), l => l.Trim () == "[audio] start");
 	}
 
-	// ---- 24 Small components
+	// ---- Small components
 
 	[Fact]
 	public void TheSmallComponentsSpinIdleKeepAwakeAndFade () {

@@ -36,7 +36,7 @@ public class MenuTests : GameTest {
 		Run ("click Button_Play", "click GUIscript2 " + weapon, "click Button_Weapon_Buy");
 	}
 
-	// ---- 1 Weapons menu
+	// ---- Weapons menu
 
 	[Fact]
 	public void WeaponBoughtWithGoldIsEquippedInTheLevel () {
@@ -70,7 +70,7 @@ public class MenuTests : GameTest {
 		Assert.Equal (!bought, Active ("PopupMenu_Shop"));
 	}
 
-	// ---- 2 Camouflage shop
+	// ---- Camouflage shop
 
 	[Fact]
 	public void CamoUnlockedByVideoIsHighlightedAndWornInTheLevel () {
@@ -91,7 +91,7 @@ public class MenuTests : GameTest {
 		Assert.Equal ("helmTexture_desert", Get<Renderer> ("maze_helm").material.mainTexture.name);
 	}
 
-	// ---- 3 Levels
+	// ---- Levels
 
 	[Fact]
 	public void ChooserShowsUnlockedLevelsAndLoadsThemBehindTheLoadingScreen () {
@@ -132,7 +132,7 @@ public class MenuTests : GameTest {
 		Assert.Equal ("menu", Application.loadedLevelName);
 	}
 
-	// ---- 12 Settings
+	// ---- Settings
 
 	/// <summary>Each row starts from another setting chosen before.</summary>
 	[Theory]
@@ -165,7 +165,7 @@ public class MenuTests : GameTest {
 		Assert.Equal (0f, AudioListener.volume);
 	}
 
-	// ---- 13 Pause and back
+	// ---- Pause and back
 
 	[Fact]
 	public void BackButtonPausesTheLevelAndOffersToQuitAtTheMenusTop () {
@@ -210,7 +210,7 @@ public class MenuTests : GameTest {
 		Assert.True (Active ("PopupMenu_Quit"));
 	}
 
-	// ---- 19 Shop online check: the example as a program in a network namespace without network
+	// ---- Shop online check: the example as a program in a network namespace without network
 
 	sealed class Offline : IDisposable {
 		readonly Process game;
@@ -271,7 +271,7 @@ public class MenuTests : GameTest {
 		}
 	}
 
-	// ---- 20 Ads
+	// ---- Ads
 
 	/// <summary>The rifle's video, then a finished gold video, which also pays what the first left
 	/// pending (none after a skip or a failure).</summary>
@@ -308,7 +308,7 @@ public class MenuTests : GameTest {
 		Assert.Equal (removed, Host.Find ("admobAgent") == null);
 	}
 
-	// ---- 21 Purchases
+	// ---- Purchases
 
 	[Theory]
 	[InlineData (true)]
@@ -338,7 +338,7 @@ public class MenuTests : GameTest {
 		Assert.False (PlayerPrefs.HasKey ("adRem") || PlayerPrefs.HasKey ("UnLev"));
 	}
 
-	// ---- 22 Countdowns
+	// ---- Countdowns
 
 	[Fact]
 	public void GoldVideoLocksForAnHourAcrossARestart () {
@@ -387,7 +387,7 @@ public class MenuTests : GameTest {
 		Assert.StartsWith (shows, text != null ? text.text : Active (name) ? "on" : "off");
 	}
 
-	// ---- 23 Analytics
+	// ---- Analytics
 
 	[Fact]
 	public void MenuScreensAreLogged () {
@@ -399,7 +399,7 @@ public class MenuTests : GameTest {
 		Assert.Contains ("[url] http://play.google.com/store/apps/dev?id=", Lines);
 	}
 
-	// ---- 25 Developer calls
+	// ---- Developer calls
 
 	[Fact]
 	public void DeveloperCallsChangeSavedValuesAndSettings () {

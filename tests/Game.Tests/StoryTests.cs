@@ -11,10 +11,10 @@ using Xunit;
 /// </summary>
 public class StoryTests : GameTest {
 
-	// ---- 7 shooting
+	// ---- shooting
 
-	/// <summary>Also issue #3: the tap's raycast was given the layer mask (-1) as its length, hit
-	/// nothing, and no tap ever shot.</summary>
+	/// <summary>The tap's raycast takes the layer mask (-1) as its mask, not as its length, so it
+	/// reaches the enemy.</summary>
 	[Fact]
 	public void TapOnEnemyInSightShootsItWithTheGunUntilItFallsAndIsRemoved () {
 		Play (2);
@@ -117,7 +117,7 @@ public class StoryTests : GameTest {
 		Assert.True (bar == null);
 	}
 
-	// ---- 8 enemy health bars
+	// ---- enemy health bars
 
 	[Fact]
 	public void HitEnemysBarHidesTheOthersThenFadesAndGoesOnTheKill () {
@@ -134,15 +134,14 @@ public class StoryTests : GameTest {
 		}
 		Assert.Equal ("healthbar_tulsgorn_6hit", Sprite ("healthbar_tulsgorn"));
 		Run ("wait 0.5");
-		float alpha = Get<CanvasGroup> ("GUI_healthbar_tulsgorn").alpha;
-		Assert.InRange (alpha, 0.3f, 0.7f);
+		Assert.InRange (Get<CanvasGroup> ("GUI_healthbar_tulsgorn").alpha, 0.3f, 0.7f);
 		Assert.False (Active ("_healthbar_pirate"));
 		Run ("wait 0.7");
 		Assert.Null (Host.Find ("GUI_healthbar_tulsgorn"));
 		Assert.True (Active ("_healthbar_pirate"));
 	}
 
-	// ---- 9 enemies
+	// ---- enemies
 
 	[Fact]
 	public void EnemyInSightShootsTheCameraTakesTheFightViewAndThePlayerTurnsToTheHit () {
@@ -185,7 +184,7 @@ public class StoryTests : GameTest {
 		}
 	}
 
-	// ---- 15 tutorial
+	// ---- tutorial
 
 	[Fact]
 	public void FirstRunTypesTheIntroLandsThePlayerPausesOnSignsAndEndsInLevel1 () {
@@ -266,7 +265,7 @@ public class StoryTests : GameTest {
 		Assert.Null (Host.Find ("infografAfterKill"));
 	}
 
-	// ---- 16 story triggers
+	// ---- story triggers
 
 	[Fact]
 	public void LevelOneCutsceneRunsArthurOncePerInstall () {
@@ -342,8 +341,7 @@ public class StoryTests : GameTest {
 		Assert.Equal (gone, Host.Find (trigger) == null);
 	}
 
-	/// <summary>Level 4's boss cutscene also raises the terrain's basemap distance until it ends
-	/// (job 12).</summary>
+	/// <summary>Level 4's boss cutscene also raises the terrain's basemap distance until it ends.</summary>
 	[Fact]
 	public void BossCutsceneShowsTheBossAndItsTalkUntilSwitchedOff () {
 		Play (5, ("Quality_Good", "qg"));
@@ -380,7 +378,7 @@ public class StoryTests : GameTest {
 		Assert.Equal ("LEVEL 5", Get<Text> ("textTyperLocations").text);
 	}
 
-	// ---- 17 ending
+	// ---- ending
 
 	/// <summary>A first ending pays 1000 gold and reports its two achievements; a later one
 	/// neither.</summary>
@@ -422,7 +420,7 @@ public class StoryTests : GameTest {
 		Assert.Equal (endedBefore ? 0 : 1, Count ("[achievement] achievement_gold 100"));
 	}
 
-	// ---- 18 achievements
+	// ---- achievements
 
 	[Theory]
 	[InlineData ("love", "achievement_love_dynamites", "Ach_Love_Dyna")]
